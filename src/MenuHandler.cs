@@ -33,6 +33,7 @@ public class MenuHandler : MonoBehaviour {
         
         TotalCash.text = CostsManager.GetAvaliableCash().ToString();
         PluginManager.Instance.SetReachedPage(AnalyticsHandler_CaltaVo.Page.Menu_Page);
+        CheckSignIn(PluginManager.Instance.IsSignedIn());
     }
 
 	public void MenuHandlerCashUpdate()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using UnityEngine;
 
@@ -81,6 +80,10 @@ public class SalesPersonsTextureChange : MonoBehaviour
 			yield return new WaitForSeconds(.125f);
 		}
 		CR_Stopped = true;
+		// The player answers once the pitch is spelled out.
+		ThirdPersonController.instance.TextObj.GetComponent<TextMesh>().text = string.Empty;
+		ThirdPersonController.instance.PlaneObj.SetActive(true);
+		ThirdPersonController.instance.StartCoroutine(ThirdPersonController.instance.PlayerSpeak());
 		// The plane stays visible for one more second after the last letter before PlaneObjOff
 		// hides it.
 		Invoke("PlaneObjOff", 1f);
@@ -109,7 +112,7 @@ public class SalesPersonsTextureChange : MonoBehaviour
 				}
 				else if (PlayerPrefs.GetInt("LanguageIndex") != 0)
 				{
-					SalesGirlsTextsInAllLanguages[3].SetActive(true);
+					SalesGirlsTextsInAllLanguages[1].SetActive(true);
 				}
 				break;
 
@@ -208,7 +211,7 @@ public class SalesPersonsTextureChange : MonoBehaviour
 				}
 				else if (PlayerPrefs.GetInt("LanguageIndex") != 0)
 				{
-					SalesGirlsTextsInAllLanguages[6].SetActive(true);
+					SalesGirlsTextsInAllLanguages[10].SetActive(true);
 				}
 				break;
 

@@ -4,6 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
+using RewardType_BigCode = RewardType_CaltaVo;
 
 public class ThirdPersonController : MonoBehaviour
 {
@@ -76,6 +77,7 @@ public class ThirdPersonController : MonoBehaviour
         }
         // Fills the cash label before the first frame. CashUpdate keeps it current afterwards.
         TotalCost.text = CostsManager.GetAvaliableCash().ToString();
+        WeekendCheck();
         // instance is assigned at the end of Start, so other scripts reading it during their own
         // Awake may see it unset.
         instance = this;
