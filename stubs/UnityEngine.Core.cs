@@ -78,7 +78,7 @@ namespace UnityEngine
         {
             if (activeFlag == value || destroyed) return;
             bool was = activeInHierarchy;
-            if (!value) EngineLoop.Disable(this);
+            if (!value && was) EngineLoop.Disable(this);
             activeFlag = value;
             if (value && !was && activeInHierarchy) EngineLoop.Activate(this);
         }

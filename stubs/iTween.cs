@@ -31,12 +31,12 @@ public class iTween : MonoBehaviour
     {
         Vector3 original = target.transform.localScale;
         target.transform.localScale = (Vector3)args["scale"];
-        Start(target, Kind.Scale, args).to = original;
+        Launch(target, Kind.Scale, args).to = original;
     }
 
-    public static void ScaleTo(GameObject target, Hashtable args) => Start(target, Kind.Scale, args).to = Goal(args, target.transform.localScale);
-    public static void RotateTo(GameObject target, Hashtable args) => Start(target, Kind.Rotate, args).to = Goal(args, target.transform.eulerAngles);
-    public static void PunchScale(GameObject target, Hashtable args) => Start(target, Kind.Punch, args).to = Goal(args, Vector3.zero);
+    public static void ScaleTo(GameObject target, Hashtable args) => Launch(target, Kind.Scale, args).to = Goal(args, target.transform.localScale);
+    public static void RotateTo(GameObject target, Hashtable args) => Launch(target, Kind.Rotate, args).to = Goal(args, target.transform.eulerAngles);
+    public static void PunchScale(GameObject target, Hashtable args) => Launch(target, Kind.Punch, args).to = Goal(args, Vector3.zero);
 
     public static void Stop(GameObject target)
     {
@@ -51,7 +51,7 @@ public class iTween : MonoBehaviour
 
     static float Number(Hashtable args, string key, float fallback) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback;
 
-    static iTween Start(GameObject target, Kind kind, Hashtable args)
+    static iTween Launch(GameObject target, Kind kind, Hashtable args)
     {
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
