@@ -309,7 +309,6 @@ namespace UnityEngine
         public static void Frame()
         {
             now += Step;
-            Time.time = (float)now;
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && Running(b)) { b.started = true; Call(b, "Start"); }
             foreach (MonoBehaviour b in Behaviours()) if (b.started && Running(b)) Call(b, "FixedUpdate");

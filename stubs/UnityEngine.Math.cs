@@ -12,7 +12,6 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 forward => new Vector3(0, 0, 1);
-        public static Vector3 up => new Vector3(0, 1, 0);
 
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
         public Vector3 normalized => magnitude > 0 ? this / magnitude : zero;
@@ -49,7 +48,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => EngineLoop.Step;
-        public static float time { get; internal set; }
     }
 
     public static class Random

@@ -7,10 +7,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Impulse }
 
-    [Flags]
-    public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
+    public enum RigidbodyConstraints { None }
 
     public class Rigidbody : Component
     {
@@ -20,12 +19,7 @@ namespace UnityEngine
         public bool isKinematic;
         public RigidbodyConstraints constraints;
 
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (mode == ForceMode.Impulse) velocity += force / mass;
-            else if (mode == ForceMode.VelocityChange) velocity += force;
-            else velocity += force * Time.deltaTime / (mode == ForceMode.Force ? mass : 1);
-        }
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass;
     }
 
     public class Collider : Component
