@@ -130,7 +130,10 @@ public class MenuHandler : MonoBehaviour {
         // shows in the meantime.
         SceneManager.LoadScene("VehicleSelection");
         Loading.SetActive(true);
-        Audio.instance.MenuGamePlay.mute = true;
+        if (Audio.instance)
+        {
+            Audio.instance.MenuGamePlay.mute = true;
+        }
     }
 
     /// <summary>

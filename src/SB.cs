@@ -53,7 +53,7 @@ public class SB : MonoBehaviour
             case 0:
                 // With no network the click does nothing, so no flag is set and no cash is
                 // granted.
-                if (Application.internetReachability != NetworkReachability.NotReachable)
+                if (PlayerPrefs.GetInt("Facebook") == 0 && Application.internetReachability != NetworkReachability.NotReachable)
                 {
                     Application.OpenURL("https://www.facebook.com/examplegamestudio/");
                     // The flag is saved before the reward, so when the button reappears on a later
@@ -66,7 +66,7 @@ public class SB : MonoBehaviour
                 }
                 break;
             case 1:
-                if (Application.internetReachability != NetworkReachability.NotReachable)
+                if (PlayerPrefs.GetInt("Insta") == 0 && Application.internetReachability != NetworkReachability.NotReachable)
                 {
                     Application.OpenURL("https://www.instagram.com/examplegamestudio/");
                     PlayerPrefs.SetInt("Insta", 1);
@@ -75,7 +75,7 @@ public class SB : MonoBehaviour
                 }
                 break;
             case 2:
-                if (Application.internetReachability != NetworkReachability.NotReachable)
+                if (PlayerPrefs.GetInt("Twitter") == 0 && Application.internetReachability != NetworkReachability.NotReachable)
                 {
                     Application.OpenURL("https://twitter.com/examplegamestudio");
                     PlayerPrefs.SetInt("Twitter", 1);
@@ -84,7 +84,7 @@ public class SB : MonoBehaviour
                 }
                 break;
             case 3:
-                if (Application.internetReachability != NetworkReachability.NotReachable)
+                if (PlayerPrefs.GetInt("Youtube") == 0 && Application.internetReachability != NetworkReachability.NotReachable)
                 {
                     Application.OpenURL("https://www.youtube.com/c/ExampleGameStudio");
                     PlayerPrefs.SetInt("Youtube", 1);

@@ -103,6 +103,10 @@ public class SalesPersonsTextureChange : MonoBehaviour
 				{
 					StartCoroutine(Speak(0));
 				}
+				else if (PlayerPrefs.GetInt("LanguageIndex") != 0)
+				{
+					SalesGirlsTextsInAllLanguages[0].SetActive(true);
+				}
 				break;
 
 			case "DustBin":
@@ -299,7 +303,7 @@ public class SalesPersonsTextureChange : MonoBehaviour
 				}
 				else if (PlayerPrefs.GetInt("LanguageIndex") != 0)
 				{
-					SalesGirlsTextsInAllLanguages[15].SetActive(true);
+					SalesGirlsTextsInAllLanguages[18].SetActive(true);
 				}
 				break;
 

@@ -176,6 +176,10 @@ public class RuleTests : GameTest
         Tap("goto OfficeChair");
         Wait(0.1f);
         Assert.True(Shown("Pitch10") && !Shown("Pitch6"));
+        Tap("goto SpotLeft");
+        Tap("goto TrashBoxLarge");
+        Wait(0.1f);
+        Assert.True(Shown("Pitch18") && !Shown("Pitch15"));
         PlayerPrefs.SetInt("LanguageIndex", 0);
         ThirdPersonController.SString = "Crate";
         GameObject girl = Object.Instantiate(ThirdPersonController.instance.SalesPersons, Vector3.zero, Quaternion.identity);
