@@ -6,8 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// Shows a salesperson with a random texture and, in language 0, spells a pitch for the ride named
-/// in ThirdPersonController.SString one letter at a time; other languages switch on a prebuilt text
-/// object instead.
+/// in ThirdPersonController.HitVehicleName one letter at a time; other languages switch on a
+/// prebuilt text object instead.
 /// </summary>
 public class SalesPersonsTextureChange : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class SalesPersonsTextureChange : MonoBehaviour
 	/// Indexed by the number passed to Speak; every index used in CanTalk must stay below this
 	/// array's length of 22.
 	/// </summary>
-	string[] MyString = new string[]{
+	string[] Pitches = new string[]{
 		"Hey start your trip with \n a funny goofy Wheelchair.", //0
 		"Awesome !! Play with a fun \n speedy Dustbin .\n",//1
 		"Enjoy playing on a crazy \n bathtub on ramps.\n",//2
@@ -56,7 +56,7 @@ public class SalesPersonsTextureChange : MonoBehaviour
 		// - 1; an empty Tex array would make the lookup throw.
 		int index = UnityEngine.Random.Range(0, Tex.Length);
 		Mat.mainTexture = Tex[index];
-		CanTalk(ThirdPersonController.SString);
+		CanTalk(ThirdPersonController.HitVehicleName);
 	}
 	public void PlaneObjOff()
 	{
@@ -68,10 +68,10 @@ public class SalesPersonsTextureChange : MonoBehaviour
 		// is shown.
 		CR_Stopped = false;
 		PlaneObj.SetActive(true);
-		string GetText = MyString[index];
-		for (int i = 0; i < GetText.Length; i++)
+		string pitch = Pitches[index];
+		for (int i = 0; i < pitch.Length; i++)
 		{
-			char letter = GetText[i];
+			char letter = pitch[i];
 			// Letters are appended to whatever text is already there, so the TextMesh is expected
 			// to start empty.
 			TextObj.GetComponent<TextMesh>().text += letter;
@@ -92,10 +92,10 @@ public class SalesPersonsTextureChange : MonoBehaviour
 	/// Unknown ride names match no case, so nothing is spoken or shown beyond enabling the text
 	/// renderer.
 	/// </summary>
-	public void CanTalk(string GotString)
+	public void CanTalk(string vehicleName)
 	{
-		(TextObj.GetComponent<MeshRenderer>()).enabled = true;
-		switch (GotString)
+		TextObj.GetComponent<MeshRenderer>().enabled = true;
+		switch (vehicleName)
 		{
 			case "WheelChair":
 				// A missing LanguageIndex key reads as 0, so the spelled-out pitch is the default.
@@ -311,7 +311,7 @@ public class SalesPersonsTextureChange : MonoBehaviour
 				if (PlayerPrefs.GetInt("LanguageIndex") == 0)
 				{
 					// TrashCart, WoodenBody and Train use pitches 21, 20 and 19, which are the
-					// last three entries in MyString.
+					// last three entries in Pitches.
 					StartCoroutine(Speak(21));
 				}
 				else if (PlayerPrefs.GetInt("LanguageIndex") != 0)

@@ -34,7 +34,7 @@ public class ThirdPersonController : MonoBehaviour
     [Header("Sets")]
     [Space(20)]
     
-    public static string SString;
+    public static string HitVehicleName;
     public static ThirdPersonController instance;
     public Text WatchVideoCount;
     public Text VehicleAmount;
@@ -49,7 +49,7 @@ public class ThirdPersonController : MonoBehaviour
     public static int LevelNum;
     public string[] Worlds = new string[6] { "Beach", "City", "Desert", "Flush", "Blender", "Jungle" };
 
-    Vector3 V;
+    Vector3 SalesPersonAngles;
 
     void Awake()
     {
@@ -67,8 +67,8 @@ public class ThirdPersonController : MonoBehaviour
         // array would throw here.
         if (PlayerPrefs.GetInt("LCCount") == 1)
         {
-            GameObject Randomgame = WhaNFB[Random.Range(0, WhaNFB.Length)];
-            gameObject.transform.position = Randomgame.transform.position;
+            GameObject randomSpot = WhaNFB[Random.Range(0, WhaNFB.Length)];
+            gameObject.transform.position = randomSpot.transform.position;
 
             if (DailyBonus.instance)
             {
@@ -132,9 +132,9 @@ public class ThirdPersonController : MonoBehaviour
             CanInstantiate = true;
             if (CanInstantiate)
             {
-                // Temp is only set by SalesGirlInst, so this cleanup runs once per approach. After
-                // the Destroy calls Unity reports Temp as null, so it does not repeat.
-                if (Temp != null)
+                // SpawnedSalesPerson is only set by SalesGirlInst, so this cleanup runs once per
+                // approach. After the Destroy calls Unity reports it as null, so it does not repeat.
+                if (SpawnedSalesPerson != null)
                 {
                     Debug.LogError("Playbutton is off");
                     OffAll();
@@ -146,11 +146,11 @@ public class ThirdPersonController : MonoBehaviour
                     {
                         UnlockDescriptions[1].SetActive(false);
                     }
-                    Temp.SetActive(false);
+                    SpawnedSalesPerson.SetActive(false);
                     // Both the salesperson and its particle are destroyed, so each approach starts
                     // with a fresh pair.
-                    Destroy(Temp);
-                    Destroy(TempParticle);
+                    Destroy(SpawnedSalesPerson);
+                    Destroy(SpawnedParticle);
                 }
             }
         }
@@ -160,13 +160,11 @@ public class ThirdPersonController : MonoBehaviour
     {
         // The line is typed out one character every 0.125 s. For this 25-character string that
         // takes about 3.1 s before the plane is hidden.
-        string Temp = PlayerWords;
-        for (int i = 0; i < Temp.Length; i++)
+        for (int i = 0; i < PlayerWords.Length; i++)
         {
-            char ca = Temp[i];
             // Characters are appended to whatever text is already in the TextMesh, so clear it
             // before running this again.
-            TextObj.GetComponent<TextMesh>().text += ca;
+            TextObj.GetComponent<TextMesh>().text += PlayerWords[i];
             yield return new WaitForSeconds(0.125f);
         }
         PlaneObj.SetActive(false);
@@ -188,9 +186,7 @@ public class ThirdPersonController : MonoBehaviour
         // Gives an index from 0 to Worlds.Length - 1, which is 0 to 5 for the six worlds. The
         // world name must match a scene in the build.
         LevelNum = Random.Range(0, Worlds.Length);
-        string name = Worlds[LevelNum];
-
-        SceneManager.LoadScene(name);
+        SceneManager.LoadScene(Worlds[LevelNum]);
         // LoadScene takes effect at the end of the frame, so the loading panel still shows for
         // this frame.
         Loading.SetActive(true);
@@ -255,25 +251,25 @@ public class ThirdPersonController : MonoBehaviour
         CostsManager.UnLockVehicle(hit.collider.name);
     }
     public static string MYSTRING;
-    GameObject Temp;
-    GameObject TempParticle;
+    GameObject SpawnedSalesPerson;
+    GameObject SpawnedParticle;
 
-    public void FindHitGameObj(string S)
+    public void FindHitGameObj(string vehicleName)
     {
         // The hit name is kept in a static field for other scripts to read.
-        SString = S;
+        HitVehicleName = vehicleName;
 
         // Turns the salesperson to face the player. Zeroing x and z keeps only the yaw, so the
         // model stays upright.
-        if (Temp != null)
+        if (SpawnedSalesPerson != null)
         {
-            Temp.transform.LookAt(gameObject.transform);
-            V = Temp.transform.eulerAngles;
-            V.x = 0;
-            V.z = 0;
-            Temp.transform.eulerAngles = V;
+            SpawnedSalesPerson.transform.LookAt(gameObject.transform);
+            SalesPersonAngles = SpawnedSalesPerson.transform.eulerAngles;
+            SalesPersonAngles.x = 0;
+            SalesPersonAngles.z = 0;
+            SpawnedSalesPerson.transform.eulerAngles = SalesPersonAngles;
         }
-        switch (S)
+        switch (vehicleName)
         {
             #region case
             // WheelChair has no price or video path and can always be played.
@@ -869,11 +865,11 @@ public class ThirdPersonController : MonoBehaviour
 
 
 
-    public void VehicleToRotate(GameObject Obj)
+    public void VehicleToRotate(GameObject vehicle)
     {
         // Adds BaseRotateSpeed degrees of yaw to the first child on each call. Because this runs
         // once per frame, a value of 2 at 60 fps turns the vehicle 120 degrees per second.
-        Obj.transform.GetChild(0).transform.eulerAngles = new Vector3(Obj.transform.GetChild(0).transform.eulerAngles.x, Obj.transform.GetChild(0).transform.eulerAngles.y + BaseRotateSpeed, Obj.transform.GetChild(0).transform.eulerAngles.z);
+        vehicle.transform.GetChild(0).eulerAngles = new Vector3(vehicle.transform.GetChild(0).eulerAngles.x, vehicle.transform.GetChild(0).eulerAngles.y + BaseRotateSpeed, vehicle.transform.GetChild(0).eulerAngles.z);
     }
 
     public void VideoCouneDecrementOnCilck()
@@ -1039,7 +1035,7 @@ public class ThirdPersonController : MonoBehaviour
 
     }
 
-    public void SalesGirlInst(GameObject Objj)
+    public void SalesGirlInst(GameObject vehicle)
     {
         // CanInstantiate allows only one spawn until Update re-arms it after the ray loses the
         // vehicle.
@@ -1051,14 +1047,14 @@ public class ThirdPersonController : MonoBehaviour
             // plus a particle on the vehicle's first child.
             if (hit.collider.name == "Train")
             {
-                Temp = Instantiate(SalesPersons, transform.position + transform.right * 2, Quaternion.identity);
+                SpawnedSalesPerson = Instantiate(SalesPersons, transform.position + transform.right * 2, Quaternion.identity);
             }
             if (hit.collider.name == "Train")
             {
                 return;
             }
-            Temp = Instantiate(SalesPersons, transform.position + transform.forward * 6, Quaternion.identity);
-            TempParticle = Instantiate(InstantiateParticle, Objj.transform.GetChild(0).transform.position, Objj.transform.GetChild(0).transform.rotation);
+            SpawnedSalesPerson = Instantiate(SalesPersons, transform.position + transform.forward * 6, Quaternion.identity);
+            SpawnedParticle = Instantiate(InstantiateParticle, vehicle.transform.GetChild(0).position, vehicle.transform.GetChild(0).rotation);
         }
     }
 

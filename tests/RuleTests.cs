@@ -181,7 +181,7 @@ public class RuleTests : GameTest
         Wait(0.1f);
         Assert.True(Shown("Pitch18") && !Shown("Pitch15"));
         PlayerPrefs.SetInt("LanguageIndex", 0);
-        ThirdPersonController.SString = "Crate";
+        ThirdPersonController.HitVehicleName = "Crate";
         GameObject girl = Object.Instantiate(ThirdPersonController.instance.SalesPersons, Vector3.zero, Quaternion.identity);
         Wait(1);
         Assert.Equal("", girl.GetComponent<SalesPersonsTextureChange>().TextObj.GetComponent<TextMesh>().text);
