@@ -25,18 +25,8 @@ public class FinalCameraAngle : MonoBehaviour
         // frame. MainCameraOn clears TempObj, which ends the tracking.
         if (TempObj)
         {
-            bool enable = true;
-            CamChange.G.GetComponent<Camera>().enabled = enable;
-            if (enable)
-            {
-                CamChange.G.GetComponent<Camera>().enabled = false;
-            }
-            enable = true;
-            CamChange.Go.GetComponent<Camera>().enabled = enable;
-            if (enable)
-            {
-                CamChange.Go.GetComponent<Camera>().enabled = false;
-            }
+            CamChange.G.GetComponent<Camera>().enabled = false;
+            CamChange.Go.GetComponent<Camera>().enabled = false;
             CameraToShow.SetActive(true);
             CameraToShow.transform.LookAt(TempObj.transform.root);
         }

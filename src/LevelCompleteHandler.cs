@@ -78,7 +78,7 @@ public class LevelCompleteHandler : MonoBehaviour {
         {
             if (PlayerPrefs.GetInt("AllVeh") == 1)
             {
-                UnlockAllVehicles.GetComponent<RectTransform>().localScale = new Vector3(0, 0, 0);
+                UnlockAllVehicles.GetComponent<RectTransform>().localScale = Vector3.zero;
             }
         }
 
@@ -106,10 +106,8 @@ public class LevelCompleteHandler : MonoBehaviour {
     public void PlayButtonOn()
     {
         PlayButton.SetActive(true);
-        float delay = 0;
-        iTween.ScaleTo(PlayButton, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.5,
-                                                   "delay", delay, "easeType", iTween.EaseType.easeOutBack));
-        delay += 0.15f;
+        iTween.ScaleTo(PlayButton, iTween.Hash("scale", Vector3.one, "time", 0.5,
+                                                   "delay", 0f, "easeType", iTween.EaseType.easeOutBack));
     }
 
     public void Rate()

@@ -14,7 +14,7 @@ public class MobileControls : MonoBehaviour
     # region For Steering
     public float SteerVal;
 	private bool CanLeftSteerInc;
-	private bool CanRighrSteerInc;
+	private bool CanRightSteerInc;
 	public bool LeftButtonPressed;
 	public bool RightButtonPressed;
     #endregion For Steering

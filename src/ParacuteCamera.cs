@@ -21,7 +21,7 @@ public class ParacuteCamera : MonoBehaviour {
 		}
 		// In FixedUpdate, deltaTime is the fixed step, so at 0.02 s each step covers 0.6 of the
 		// gap.
-		transform.position = Vector3.Lerp(transform.position,ParacutePlayer.position + new Vector3(Distance.x,Distance.y,Distance.z),
+		transform.position = Vector3.Lerp(transform.position,ParacutePlayer.position + Distance,
 		                                  30 * Time.deltaTime);
 	}
 }

@@ -27,7 +27,7 @@ public class SmoothFollow : MonoBehaviour
 		from = DistanceV.y;
 		to = DistanceV.y + 5;
 		// This needs an object tagged Player in the scene, or Temp.transform throws.
-		Temp = GameObject.FindGameObjectWithTag("Player").gameObject;
+		Temp = GameObject.FindGameObjectWithTag("Player");
 		CameraTarget(Temp.transform);
 	}
 	public void CameraTarget(Transform CamTar)

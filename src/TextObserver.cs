@@ -13,7 +13,7 @@ public class TextObserver : Observer {
 		textHolder = gameObject.GetComponent<TextMesh>();
 		textHolder.text = value;
 
-		string[] words = textHolder.text.Split(" "[0]);
+		string[] words = textHolder.text.Split(' ');
 
 		bool bisDone = false;
 		string printWords = string.Empty;
